@@ -181,7 +181,7 @@ public class Item {
 			break;
 
 		case 15:
-			Iinfo += "LvUP時ATK+2";
+			Iinfo += "LvUP時ATK+3";
 			status += "LvUP時ATK+3";
 			break;
 

@@ -403,7 +403,6 @@ public class TitleController : MonoBehaviour
 			player_time += item.time;
 			player_lifeup += item.lifeup;
 			player_syugyo += item.syugyo;
-			player_lifeup += item.lifeup;
 			// Clamped after each item, so a negative item can never take the running value below 0
 			// before later items add to it.
 			if (player_syugyo < 0)

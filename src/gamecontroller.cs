@@ -130,6 +130,7 @@ public class gamecontroller : MonoBehaviour {
 						GameObject.Find ("clearTime").GetComponent<Text> ().text = "モンスターの数:" + MobNum.ToString ("N0") + "/" + 121;
 						if (TitleController.challangeScore < MobNum) {
 							PlayerPrefs.SetInt("playerCallangeStage",MobNum);
+							TitleController.challangeScore = MobNum;
 							newFlag2.SetActive(true);
 						}else{
 							newFlag2.SetActive(false);
@@ -374,6 +375,7 @@ public class gamecontroller : MonoBehaviour {
 				if(TitleController.stageScore[nStageIndex] > clearTime
 				   || TitleController.stageScore[nStageIndex] == 0f){
 					PlayerPrefs.SetFloat("stageScore"+nStageIndex,clearTime);
+					TitleController.stageScore[nStageIndex] = clearTime;
 					newFlag.SetActive(true);
 				}else{
 					newFlag.SetActive(false);
