@@ -19,8 +19,7 @@ public class GameTests : Play
 	[Fact]
 	public void Job10_RunStartsWithTheTitlesStatsAndTheStagesFirstMonster()
 	{
-		Engine.Load("title");
-		Do("press StartBtn", "press stageBox2", "press EquipBT", "press GameStartBT");
+		StartRun(2);
 		Assert.Equal("モンスター 0/10", Text("mobNokori"));
 		Assert.Equal("HP 150/150", Text("HP"));
 		Assert.Equal(("Lv 1", "こうげき 20", "ぼうぎょ 10"), (Text("Lv"), Text("ATK"), Text("DEF")));
