@@ -357,6 +357,11 @@ public class TitleController : MonoBehaviour
 				}
 
 			}
+			else
+			{
+				item[n].transform.FindChild("change").GetComponent<Text>().text = "";
+				item[n].GetComponent<itemselect>().itemNum = itemNum;
+			}
 			n++;
 		}
 	}
@@ -531,6 +536,8 @@ public class TitleController : MonoBehaviour
 	void clickStartBTN()
 	{
 		StageSelect.SetActive(true);
+		// 前回隠したチャレンジステージも探せるように表示し直す
+		ChallangeStage.SetActive(true);
 		//  プレイヤーの所持金を記載
 		GameObject.Find("money").GetComponent<Text>().text = " " + player_gold;
 

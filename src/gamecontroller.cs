@@ -81,7 +81,7 @@ public class gamecontroller : MonoBehaviour {
 		player_def = TitleController.player_def;
 		player_push =TitleController.player_push;
 		player_syugyo = TitleController.player_syugyo;
-		player_next_exp = TitleController.player_exp;
+		player_next_exp = player_lv*5+ player_lv*player_lv;
 		player_getgold = TitleController.player_getgold;
 		player_kill = TitleController.player_kill;
 		player_kaihi = TitleController.player_kaihi;
@@ -150,6 +150,7 @@ public class gamecontroller : MonoBehaviour {
 					}else{
 						time=0f;
 						gameOver.SetActive (true);
+						Death.SetActive (false);
 						all_btn_sw = 0;
 						GameObject.Find ("Gold").GetComponent<Text> ().text = "獲得Gold " + get_gold+"×80%";
 						// A game over keeps only 80% of the gold, rounded. For example, 125 gold
@@ -593,7 +594,7 @@ public class gamecontroller : MonoBehaviour {
 
 			nowMob = (GameObject)Instantiate (monster [mobZone], new Vector2 (2f, 1f), Quaternion.identity);
 
-			GameObject[] mobs =GameObject.FindGameObjectsWithTag("monster");
+			GameObject[] mobs ={ nowMob };
 			foreach( var mob in mobs )
 			{
 				monster_name = mob.GetComponent<monster>().Mob_name;
@@ -627,7 +628,7 @@ public class gamecontroller : MonoBehaviour {
 	
 				nowMob = (GameObject)Instantiate (monster [mobZone], new Vector2 (2f, 1f), Quaternion.identity);
 	
-				GameObject[] mobs =GameObject.FindGameObjectsWithTag("monster");
+				GameObject[] mobs ={ nowMob };
 				opitionLv = getMstatus [MobNum, 1];
 				foreach( var mob in mobs )
 				{

@@ -67,7 +67,8 @@ public class GameTests : Play
 		gamecontroller gc = StartRun(1);
 		Do("press ShugyouBT");
 		Assert.Equal(150 - 15, gc.player_hp);
-		Assert.Equal(2, gc.player_lv);
+		Assert.Equal((1, 2), (gc.player_lv, gc.player_exp));
+		Assert.Equal("EXP 2/6", Text("Exp"));
 		for (int i = 0; i < 6; i++)
 		{
 			Do("press ShugyouBT", "press InoruBT", "press InoruBT");
@@ -91,7 +92,7 @@ public class GameTests : Play
 			Do("press InoruBT");
 		}
 		Assert.Equal(gc.player_mhp, gc.player_hp);
-		Assert.Equal("HP 160/160", Text("HP"));
+		Assert.Equal("HP 150/150", Text("HP"));
 	}
 
 	[Fact]
@@ -109,6 +110,11 @@ public class GameTests : Play
 		Assert.Equal(Mathf.RoundToInt(gold * 0.8f), PlayerPrefs.GetInt("playerGold"));
 		Assert.Equal("合計Gold " + PlayerPrefs.GetInt("playerGold"), Text("TotalGold"));
 		Assert.False(Open("retire"));
+
+		StartRun(3);
+		Do("press AtkBT", "wait 61");
+		Assert.True(Open("gameOver"));
+		Assert.False(Open("Death"));
 	}
 
 	[Fact]
