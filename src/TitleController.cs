@@ -177,7 +177,7 @@ public class TitleController : MonoBehaviour
 		// The item array must hold at least as many slots as the item list has entries.
 		while (itemLength != n)
 		{
-			item[n] = (GameObject)Instantiate(ITEMSELECT);
+			item[n] = Instantiate(ITEMSELECT);
 			item[n].transform.SetParent(ItemLists.transform, false);
 			item[n].GetComponent<RectTransform>().anchoredPosition = new Vector2(px, py);
 			int itemNum = playerItemBox[n];
@@ -229,7 +229,7 @@ public class TitleController : MonoBehaviour
 				// The count sent is the count left after equipping, not the owned total.
 				item[n].GetComponent<itemselect>().itemNum = itemNum;
 				// アイテムIconセット
-				GameObject uiobj = (GameObject)Instantiate(itemIcon[ItemDatas.GetComponent<itemdata>().itemlist[n].icon]);
+				GameObject uiobj = Instantiate(itemIcon[ItemDatas.GetComponent<itemdata>().itemlist[n].icon]);
 				uiobj.transform.SetParent(item[n].transform, false);
 				uiobj.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(-105f, 8f);
 			}
@@ -244,7 +244,7 @@ public class TitleController : MonoBehaviour
 				item[n].GetComponent<itemselect>().itemNum = itemNum;
 
 				// アイテムIconセット
-				GameObject uiobj = (GameObject)Instantiate(itemIcon[3]);
+				GameObject uiobj = Instantiate(itemIcon[3]);
 				uiobj.transform.SetParent(item[n].transform, false);
 				uiobj.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(-105f, 8f);
 

@@ -254,7 +254,7 @@ public class gamecontroller : MonoBehaviour {
 			plus_exp = player_lv*2 + monster_exp/10;
 			player_exp += plus_exp;
 			//経験値表示
-			view_damage = (GameObject)Instantiate (canvasNum, new Vector2 (55, 0), Quaternion.identity);
+			view_damage = Instantiate (canvasNum, new Vector2 (55, 0), Quaternion.identity);
 			view_damage.GetComponent<Text> ().text = "+"+plus_exp.ToString ("N0");
 			view_damage.transform.SetParent (setCanvas.transform, false);		
 			lvCheck();
@@ -481,7 +481,7 @@ public class gamecontroller : MonoBehaviour {
 		}
 		if(player_hp > player_mhp) player_hp = player_mhp;
 		//経験値表示
-		view_damage = (GameObject)Instantiate (canvasNum, new Vector2 (55, 0), Quaternion.identity);
+		view_damage = Instantiate (canvasNum, new Vector2 (55, 0), Quaternion.identity);
 		view_damage.GetComponent<Text> ().text = "+"+plus_exp.ToString ("N0");
 		view_damage.transform.SetParent (setCanvas.transform, false);
 		// Destroying the monster also runs lvCheck, so the EXP added above is applied here.
@@ -592,7 +592,7 @@ public class gamecontroller : MonoBehaviour {
 				break;
 			}
 
-			nowMob = (GameObject)Instantiate (monster [mobZone], new Vector2 (2f, 1f), Quaternion.identity);
+			nowMob = Instantiate (monster [mobZone], new Vector2 (2f, 1f), Quaternion.identity);
 
 			GameObject[] mobs ={ nowMob };
 			foreach( var mob in mobs )
@@ -626,7 +626,7 @@ public class gamecontroller : MonoBehaviour {
 				// sets clear_check_sw first to keep this from running past the end.
 				mobZone = getMstatus [MobNum, 0];
 	
-				nowMob = (GameObject)Instantiate (monster [mobZone], new Vector2 (2f, 1f), Quaternion.identity);
+				nowMob = Instantiate (monster [mobZone], new Vector2 (2f, 1f), Quaternion.identity);
 	
 				GameObject[] mobs ={ nowMob };
 				opitionLv = getMstatus [MobNum, 1];
