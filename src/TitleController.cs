@@ -305,12 +305,10 @@ public class TitleController : MonoBehaviour
 	public void clickItemChangeBT()
 	{
 		// selectEqItem is the slot index (0 to 2) and selectItem is the item id put into it.
-		int selectEq = selectEqItem;
-
 		// ボタンを押したら装備中のアイテムを変更
-		equipItem[selectEq] = selectItem;
+		equipItem[selectEqItem] = selectItem;
 		// Saved immediately so the change survives without a separate save step.
-		PlayerPrefs.SetInt("equipItem" + selectEq, selectItem);
+		PlayerPrefs.SetInt("equipItem" + selectEqItem, selectItem);
 		//  プレイヤーの装備以外の所持数の変更用
 		Debug.Log(selectItem);
 

@@ -155,8 +155,7 @@ public class gamecontroller : MonoBehaviour {
 						GameObject.Find ("Gold").GetComponent<Text> ().text = "獲得Gold " + get_gold+"×80%";
 						// A game over keeps only 80% of the gold, rounded. For example, 125 gold
 						// becomes 100.
-						int b=Mathf.RoundToInt(get_gold * 0.8f);
-						get_gold =b;
+						get_gold =Mathf.RoundToInt(get_gold * 0.8f);
 						
 						TitleController.player_gold += get_gold;
 						PlayerPrefs.SetInt("playerGold",TitleController.player_gold);
