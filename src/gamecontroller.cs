@@ -403,18 +403,18 @@ public class gamecontroller : MonoBehaviour {
 	}
 
 	public void clear_twitter_bt(){
-		string aaa = string.Empty;
+		string shareText = string.Empty;
 		if (StageNum != 13) {
-			aaa = "Stage" + StageNum + "を" + clearTime.ToString ("N2") + "でクリア！ Lv" + player_lv + "/HP" + player_mhp + "/こうげき" + player_atk + "/ぼうぎょ" + player_def+"一分で終わる連打系RPG 一分少女 http://game.example/";
+			shareText = "Stage" + StageNum + "を" + clearTime.ToString ("N2") + "でクリア！ Lv" + player_lv + "/HP" + player_mhp + "/こうげき" + player_atk + "/ぼうぎょ" + player_def+"一分で終わる連打系RPG 一分少女 http://game.example/";
 		} else {
-			aaa=" チャレンジコースを" + clearTime.ToString ("N2") + "でクリア！ Lv" + player_lv + "/HP" + player_mhp + "/こうげき" + player_atk + "/ぼうぎょ" + player_def+"一分で終わる連打系RPG 一分少女 http://game.example/";
+			shareText=" チャレンジコースを" + clearTime.ToString ("N2") + "でクリア！ Lv" + player_lv + "/HP" + player_mhp + "/こうげき" + player_atk + "/ぼうぎょ" + player_def+"一分で終わる連打系RPG 一分少女 http://game.example/";
 		
 		}
-		Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL (aaa + " #一分少女"));
+		Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL (shareText + " #一分少女"));
 	}
 	public void challange_twitter_bt(){
-		string aaa =  "チャレンジコースで" + MobNum.ToString ("N0") + "体まで倒した Lv" + player_lv + "/HP" + player_mhp + "/こうげき" + player_atk + "/ぼうぎょ" + player_def+"一分で終わる連打系RPG 一分少女 http://game.example/";
-		Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL (aaa + " #一分少女"));
+		string shareText =  "チャレンジコースで" + MobNum.ToString ("N0") + "体まで倒した Lv" + player_lv + "/HP" + player_mhp + "/こうげき" + player_atk + "/ぼうぎょ" + player_def+"一分で終わる連打系RPG 一分少女 http://game.example/";
+		Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL (shareText + " #一分少女"));
 		
 	}
 
