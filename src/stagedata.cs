@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the monster waves of one stage. Each row is {monster type, count}, listed in wave order.
+/// Holds the monsters of one stage. Each row is one monster, {monster index, level}, in spawn order.
 /// </summary>
 public class stagedata : MonoBehaviour {
 	public int[,] StageArray;
