@@ -17,7 +17,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job10_RunStartsWithTheTitlesStatsAndTheStagesFirstMonster()
+	public void RunStartsWithTheTitlesStatsAndTheStagesFirstMonster()
 	{
 		StartRun(2);
 		Assert.Equal("モンスター 0/10", Text("mobNokori"));
@@ -29,7 +29,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job11_AttackHitsTakesTheCounterAndKillsForRewards()
+	public void AttackHitsTakesTheCounterAndKillsForRewards()
 	{
 		gamecontroller gc = StartRun(4);
 		float mobHp = gc.monster_hp;
@@ -62,7 +62,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job12_TrainCostsHpAndLevelsUpAtTheThreshold()
+	public void TrainCostsHpAndLevelsUpAtTheThreshold()
 	{
 		gamecontroller gc = StartRun(1);
 		Do("press ShugyouBT");
@@ -80,7 +80,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job13_PrayHealsButNeverPastMaxHp()
+	public void PrayHealsButNeverPastMaxHp()
 	{
 		gamecontroller gc = StartRun(1);
 		Do("press ShugyouBT");
@@ -96,7 +96,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job14_TimerRunsFromTheFirstPressAndAGameOverKeepsEightyPercent()
+	public void TimerRunsFromTheFirstPressAndAGameOverKeepsEightyPercent()
 	{
 		gamecontroller gc = StartRun(2);
 		Do("wait 5");
@@ -118,7 +118,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job14_ChallengeEndsAtTimeOutWithCountItemsAndGold()
+	public void ChallengeEndsAtTimeOutWithCountItemsAndGold()
 	{
 		ClearedStages(12);
 		gamecontroller gc = StartRun(13);
@@ -138,7 +138,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job15_DeathBlocksTheButtonsUntilRecovered()
+	public void DeathBlocksTheButtonsUntilRecovered()
 	{
 		gamecontroller gc = StartRun(3);
 		Assert.Equal(1, gc.player_hp);
@@ -156,7 +156,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job16_StageClearShowsAndSavesTimeRecordItemsAndGold()
+	public void StageClearShowsAndSavesTimeRecordItemsAndGold()
 	{
 		gamecontroller gc = StartRun(1);
 		gc.getItemList.Add(3);
@@ -186,7 +186,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job17_KnockOutGivesTheOutRewardsAndTheNextMonster()
+	public void KnockOutGivesTheOutRewardsAndTheNextMonster()
 	{
 		gamecontroller gc = StartRun(1);
 		Do("press AtkBT");
@@ -200,7 +200,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job18_RetireEndsTheRunAsATimeOut()
+	public void RetireEndsTheRunAsATimeOut()
 	{
 		StartRun(2);
 		Do("press AtkBT", "press retire", "wait 0.1");
@@ -209,7 +209,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job19_RetryStartsAgainAndTheTitleOpensAtStageSelect()
+	public void RetryStartsAgainAndTheTitleOpensAtStageSelect()
 	{
 		gamecontroller gc = StartRun(2);
 		Do("press AtkBT", "press retire", "wait 0.1", "press RetryBT");
@@ -220,7 +220,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void Job20_ShareOpensTheEscapedResultText()
+	public void ShareOpensTheEscapedResultText()
 	{
 		StartRun(1);
 		AttackUntil(() => Open("stageClear"));
